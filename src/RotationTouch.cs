@@ -104,7 +104,7 @@ public class RotationTouch : MonoBehaviour
 		
 	
 		
-		testt = transform.TransformDirection(TestJoystick.Torotation);
+		testt = transform.TransformDirection(TestJoystick.Torotation + moveDerectory);
 		
 		
 		if (gravity == false) 
