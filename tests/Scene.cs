@@ -71,6 +71,24 @@ public abstract class Scene
 		return player;
 	}
 
+	// A player that walks by RotationTouch, its arrow buttons and its joystick.
+	protected static RotationTouch Walker(float speed)
+	{
+		GameObject player = Player(out _);
+		RotationTouch walker = player.AddComponent<RotationTouch>();
+		walker.player = player.GetComponent<CharacterController>();
+		walker.speedGo = speed;
+		walker.gravitation = 1;
+		return walker;
+	}
+
+	protected static BoolUniversal Button(int number)
+	{
+		BoolUniversal button = new GameObject("Button").AddComponent<BoolUniversal>();
+		button.number = number;
+		return button;
+	}
+
 	// A texture on screen in viewport units, 0.1 wide, that a finger can start on.
 	protected static T Texture<T>(float x, float y) where T : Component, new()
 	{
