@@ -37,7 +37,7 @@ public class PlayerMoved : MonoBehaviour
 	
 	void  Start ()
 	{
-		joyTransform = transform;
+		joyTransform = joystic.transform;
 		oJoyPos = joyTransform.position;
 	}
 	
