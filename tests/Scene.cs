@@ -95,7 +95,7 @@ public abstract class Scene
 		GameObject texture = Thing("Texture", V(x, y, 0));
 		texture.transform.localScale = V(0.1f, 0.1f, 1);
 		texture.AddComponent<GUITexture>();
-		return texture.AddComponent<T>();
+		return texture.GetComponent<T>() ?? texture.AddComponent<T>();
 	}
 
 	protected static void Finger(TouchPhase phase, float x, float y, float dx = 0, float dy = 0, int id = 0)
