@@ -72,13 +72,8 @@ public class CarAndNetworkTests : Scene
 		GameObject other = (GameObject)Object.Instantiate(prefab, V(0, 1, 10), Quaternion.identity);
 		other.GetComponent<NetworkView>().viewID = owner.GetComponent<NetworkView>().viewID;
 		Engine.Frame();
-		Finger(TouchPhase.Began, 80, 60);
-		Engine.Frame();
-		Finger(TouchPhase.Moved, 120, 60);
-		Engine.Frame();
+		DragRight();
 		Near(V(0.15f, 0.1f, 0), joystick.transform.position);
-		Finger(TouchPhase.Stationary, 120, 60);
-		Frames(10);
 		Finger(TouchPhase.Ended, 120, 60);
 		Engine.Frame();
 		Near(V(0.1f, 0.1f, 0), joystick.transform.position);

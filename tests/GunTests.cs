@@ -58,13 +58,19 @@ public class GunTests : Scene
 		Assert.Equal(before, line.GetPosition(1));
 	}
 
-	[Fact]
-	public void TestLaserGrabsThrowsFreezesAndReleasesWithoutGravyGun()
+	// A gun whose beam is drawn by a LineRenderer on the gun itself.
+	static T Gun<T>(out LineRenderer line) where T : Component, new()
 	{
 		Ground();
 		Player(out GameObject gun);
-		LineRenderer line = gun.AddComponent<LineRenderer>();
-		gun.AddComponent<TestLaser>().brositdistance = 500;
+		line = gun.AddComponent<LineRenderer>();
+		return gun.AddComponent<T>();
+	}
+
+	[Fact]
+	public void TestLaserGrabsThrowsFreezesAndReleasesWithoutGravyGun()
+	{
+		Gun<TestLaser>(out LineRenderer line).brositdistance = 500;
 		GameObject block = Block(V(0, 0.5f, 4));
 		Button(1).BoolActive();
 		Frames(3);
@@ -86,10 +92,8 @@ public class GunTests : Scene
 	[Fact]
 	public void MoveLineHoldsTheLineAndTheHitBodyWhileFire1IsHeld()
 	{
-		Ground();
-		Player(out GameObject gun);
-		LineRenderer line = gun.AddComponent<LineRenderer>();
-		gun.AddComponent<MoveLine>().distance = 2;
+		MoveLine mover = Gun<MoveLine>(out LineRenderer line);
+		mover.distance = 2;
 		GameObject block = Block(V(0, 0.5f, 4));
 		Engine.Frame();
 		Input.SetButton("Fire1", true);
@@ -98,7 +102,7 @@ public class GunTests : Scene
 		Near(V(0, 0.9f, 2), block.transform.position);
 		Near(V(0, 0.9f, 0), line.GetPosition(0));
 		Near(V(0, 0.9f, 1.5f), line.GetPosition(1));
-		gun.transform.rotation = Quaternion.Euler(0, 180, 0);
+		mover.transform.rotation = Quaternion.Euler(0, 180, 0);
 		Engine.Frame();
 		Near(V(0, 0.9f, -100), line.GetPosition(1));
 		Input.SetButton("Fire1", false);

@@ -98,6 +98,17 @@ public abstract class Scene
 		return texture.GetComponent<T>() ?? texture.AddComponent<T>();
 	}
 
+	// A finger that begins on the joystick at viewport (0.1, 0.1), drags it right and holds it ten frames.
+	protected static void DragRight()
+	{
+		Finger(TouchPhase.Began, 80, 60);
+		Engine.Frame();
+		Finger(TouchPhase.Moved, 120, 60);
+		Engine.Frame();
+		Finger(TouchPhase.Stationary, 120, 60);
+		Frames(10);
+	}
+
 	protected static void Finger(TouchPhase phase, float x, float y, float dx = 0, float dy = 0, int id = 0)
 	{
 		Input.touches = new[] { new Touch { fingerId = id, phase = phase, position = new Vector2(x, y), deltaPosition = new Vector2(dx, dy), tapCount = 1 } };

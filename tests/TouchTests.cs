@@ -22,13 +22,8 @@ public class TouchTests : Scene
 		Near(V(0.1f, 0.1f, 0), joystick.transform.position);
 		Near(V(0, 1, 0), player.transform.position);
 
-		Finger(TouchPhase.Began, 80, 60);
-		Engine.Frame();
-		Finger(TouchPhase.Moved, 120, 60);
-		Engine.Frame();
+		DragRight();
 		Near(V(0.15f, 0.1f, 0), joystick.transform.position);
-		Finger(TouchPhase.Stationary, 120, 60);
-		Frames(10);
 		Near(V(1, 1, 0), player.transform.position, 0.15f);
 		Finger(TouchPhase.Moved, 500, 500, id: 1);
 		Frames(5);
@@ -67,15 +62,10 @@ public class TouchTests : Scene
 		TestJoystick joystick = Texture<TestJoystick>(0.1f, 0.1f);
 		joystick.maxX = joystick.maxY = 0.05f;
 		Engine.Frame();
-		Finger(TouchPhase.Began, 80, 60);
-		Engine.Frame();
-		Finger(TouchPhase.Moved, 80, 100);
-		Engine.Frame();
-		Assert.Equal(V(0, 0, 1), TestJoystick.Torotation);
-		Finger(TouchPhase.Stationary, 80, 100);
-		Frames(10);
-		Near(V(0, 1, 1), walker.transform.position, 0.15f);
-		Finger(TouchPhase.Ended, 80, 100);
+		DragRight();
+		Assert.Equal(V(1, 0, 0), TestJoystick.Torotation);
+		Near(V(1, 1, 0), walker.transform.position, 0.15f);
+		Finger(TouchPhase.Ended, 120, 60);
 		Engine.Frame();
 		Assert.Equal(Vector3.zero, TestJoystick.Torotation);
 		Near(V(0.1f, 0.1f, 0), joystick.transform.position);

@@ -33,12 +33,12 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = deltaTime;
 			Time.now += deltaTime;
-			foreach (MonoBehaviour b in Live<MonoBehaviour>().Where(b => !b.awoken))
+			foreach (MonoBehaviour b in Live<MonoBehaviour>().Where(b => !b.awoken && b.Alive))
 			{
 				b.awoken = true;
 				Call(b, "Awake");
 			}
-			foreach (MonoBehaviour b in Live<MonoBehaviour>().Where(b => !b.started && b.enabled))
+			foreach (MonoBehaviour b in Live<MonoBehaviour>().Where(b => !b.started && b.enabled && b.Alive))
 			{
 				b.started = true;
 				Call(b, "Start");
