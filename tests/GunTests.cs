@@ -216,11 +216,12 @@ public class GunTests : Scene
 	[Fact]
 	public void TrusterTestFittedByTheToolGunPushesItsBlockWhileTrusterOn()
 	{
-		ToolGun();
+		ToolLaserV2 tool = ToolGun();
 		GameObject block = Block(V(0, 0.5f, 4));
 		Button(9).BoolActive();
 		Button(1).BoolActive();
 		Engine.Frame();
+		Assert.True(tool.TrusterOn.activeSelf);
 		Button(9).BoolActive();
 		TrusterTest thruster = block.GetComponentInChildren<TrusterTest>();
 		ParticleSystem particles = thruster.GetComponentInChildren<ParticleSystem>();

@@ -38,7 +38,11 @@ public class TouchTests : Scene
 	public void JoystickMultiplayerKnobFollowsItsTouchClampedAndSnapsBack()
 	{
 		JoystickMultiplayer joystick = Texture<JoystickMultiplayer>(0.1f, 0.1f);
+		Finger(TouchPhase.Began, 400, 300);
 		Engine.Frame();
+		Finger(TouchPhase.Moved, 96, 54);
+		Engine.Frame();
+		Near(V(0.1f, 0.1f, 0), joystick.transform.position);
 		Finger(TouchPhase.Began, 80, 60);
 		Engine.Frame();
 		Finger(TouchPhase.Moved, 96, 54);
@@ -90,21 +94,22 @@ public class TouchTests : Scene
 		walker.transform.position = V(0, 4, 0);
 		Frames(50);
 		Near(V(0, 1, 0), walker.transform.position);
+		walker.transform.rotation = Quaternion.Euler(0, 90, 0);
 		walker.MoveForward();
 		Frames(10);
 		walker.DontForward();
-		Near(V(0, 1, 1), walker.transform.position, 0.15f);
+		Near(V(1, 1, 0), walker.transform.position, 0.15f);
 		walker.MoveRight();
 		Frames(10);
 		walker.DontRight();
 		Frames(5);
-		Near(V(1, 1, 1), walker.transform.position, 0.15f);
+		Near(V(1, 1, -1), walker.transform.position, 0.15f);
 
 		walker.Jump();
 		Frames(3);
 		Assert.True(walker.transform.position.y > 1.2f);
 		Frames(50);
-		Near(V(1, 1, 1), walker.transform.position, 0.15f);
+		Near(V(1, 1, -1), walker.transform.position, 0.15f);
 
 		walker.Gravity();
 		walker.transform.rotation = Quaternion.Euler(-45, 0, 0);
