@@ -159,6 +159,7 @@ namespace UnityEngine
 				{
 					body.velocity += gravity * deltaTime;
 				}
+				List<Collider> own = colliders.Where(c => !c.isTrigger && c.GetComponentInParent<Rigidbody>() == body).ToList();
 				foreach (int axis in new[] { 0, 2, 1 })
 				{
 					Vector3 from = body.transform.position, step = Vector3.zero;
@@ -168,7 +169,7 @@ namespace UnityEngine
 						continue;
 					}
 					body.transform.position = from + step;
-					List<Collider> hits = Blocking(body, colliders);
+					List<Collider> hits = Blocking(own, colliders);
 					if (hits.Count == 0)
 					{
 						continue;
@@ -177,7 +178,7 @@ namespace UnityEngine
 					for (int i = 0; i < 16; i++)
 					{
 						body.transform.position = from + step * ((free + blocked) / 2);
-						if (Blocking(body, colliders).Count == 0)
+						if (Blocking(own, colliders).Count == 0)
 						{
 							free = (free + blocked) / 2;
 						}
@@ -219,9 +220,8 @@ namespace UnityEngine
 			triggers = overlapping;
 		}
 
-		static List<Collider> Blocking(Rigidbody body, List<Collider> colliders)
+		static List<Collider> Blocking(List<Collider> own, List<Collider> colliders)
 		{
-			List<Collider> own = colliders.Where(c => !c.isTrigger && c.GetComponentInParent<Rigidbody>() == body).ToList();
 			return colliders.Where(c => !c.isTrigger && !own.Contains(c) && own.Any(o => Overlap(o, c))).ToList();
 		}
 
