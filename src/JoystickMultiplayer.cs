@@ -39,7 +39,7 @@ public class JoystickMultiplayer : MonoBehaviour
 				
 				if (touch.phase == TouchPhase.Moved && currTouch == touch2Watch)
 				{
-					joyTransform.position = MoveJoystic ();
+					joyTransform.position = MoveJoystic (touch);
 				}
 				
 				if (touch.phase == TouchPhase.Stationary && currTouch == touch2Watch)
@@ -57,10 +57,10 @@ public class JoystickMultiplayer : MonoBehaviour
 		}
 	}
 	
-	Vector3 MoveJoystic()
+	Vector3 MoveJoystic(Touch touch)
 	{
-		float posX = Input.GetTouch(touch2Watch).position.x/Screen.width;
-		float posY = Input.GetTouch(touch2Watch).position.y/Screen.height;
+		float posX = touch.position.x/Screen.width;
+		float posY = touch.position.y/Screen.height;
 		
 		// Example: rest x 0.1 and maxJoyDelta 0.05, with a touch at x 300 on a 1000-pixel screen,
 		// gives 0.3, which is clamped to 0.15.

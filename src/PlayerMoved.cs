@@ -59,7 +59,7 @@ public class PlayerMoved : MonoBehaviour
 					
 					if (touch.phase == TouchPhase.Moved && currTouch == touch2Watch)
 					{
-						joyTransform.position = MoveJoystic ();
+						joyTransform.position = MoveJoystic (touch);
 						// Moved frames apply movement and Stationary frames repeat it, so holding
 						// the stick still keeps walking in the last joyDelta direction.
 						ApplyDeltaMove();
@@ -95,10 +95,10 @@ public class PlayerMoved : MonoBehaviour
 		controller.Move((player.forward * joyDelta.z + player.right * joyDelta.x) * playSpeed * Time.deltaTime);
 	}
 	
-	Vector3 MoveJoystic()
+	Vector3 MoveJoystic(Touch touch)
 	{
-		float posX = Input.GetTouch(touch2Watch).position.x/Screen.width;
-		float posY = Input.GetTouch(touch2Watch).position.y/Screen.height;
+		float posX = touch.position.x/Screen.width;
+		float posY = touch.position.y/Screen.height;
 		
 		Vector3 tempPos = new Vector3(Mathf.Clamp(posX, oJoyPos.x-maxJoyDelta, oJoyPos.x + maxJoyDelta) ,Mathf.Clamp(posY, oJoyPos.y-maxJoyDelta, oJoyPos.y + maxJoyDelta), 0);
 		

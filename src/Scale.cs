@@ -32,7 +32,7 @@ public class Scale : MonoBehaviour
 	
 	
 		
-		if (ScaleGUI.activeSelf)
+		if (ScaleGUI != null && ScaleGUI.activeSelf)
 		{
 		
 			if (ScaleUI.MinPlus == false) 

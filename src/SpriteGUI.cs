@@ -10,7 +10,7 @@ public class SpriteGUI : MonoBehaviour
 	public Sprite sprite2;
 	bool setSprite;
 	public UnityEngine.UI.Image image;
-	void start()
+	void Start()
 	{
 		image = GetComponent<UnityEngine.UI.Image>();
 	}

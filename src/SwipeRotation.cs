@@ -37,9 +37,9 @@ public class SwipeRotation : MonoBehaviour
                     if (guiTexture != null && guiTexture.HitTest (touch.position))
                     {
                 
-                        pitch -= Input.GetTouch (0).deltaPosition.y * speed * Time.deltaTime; 
+                        pitch -= touch.deltaPosition.y * speed * Time.deltaTime; 
                     
-                        yaw += Input.GetTouch (0).deltaPosition.x * speed * Time.deltaTime; 
+                        yaw += touch.deltaPosition.x * speed * Time.deltaTime; 
                         
                         
                         pitch = Mathf.Clamp (pitch, -80, 80);

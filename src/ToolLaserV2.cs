@@ -70,7 +70,7 @@ public class ToolLaserV2 : MonoBehaviour
 					if (hit.rigidbody == true && hit.collider.tag != "Truster")
 					{
 						
-						if (BoolUniversal.screplenie == true) 
+						if (BoolUniversal.screplenie == true && hit.transform != gameobject1) 
 						{
                             
 							gmObjcount ++;

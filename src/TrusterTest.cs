@@ -81,6 +81,12 @@ public class TrusterTest : MonoBehaviour
 			}
 			
 			
+			// A weld destroys the block's own Rigidbody, so the thruster then pushes the one it hangs under.
+			if (rigid == null)
+			{
+				rigid = gameObject.GetComponentInParent <Rigidbody>();
+			}
+			
 			rigid.AddForceAtPosition (transform.forward * speed, transform.position);
 			
 			

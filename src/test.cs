@@ -38,8 +38,8 @@ public class test : MonoBehaviour
 				
 					if (touch.phase == TouchPhase.Moved)
 					{
-						pitch -= Input.GetTouch(touch2Watch).deltaPosition.y * speed * Time.deltaTime;
-						yaw += Input.GetTouch(touch2Watch).deltaPosition.x * speed * Time.deltaTime;
+						pitch -= touch.deltaPosition.y * speed * Time.deltaTime;
+						yaw += touch.deltaPosition.x * speed * Time.deltaTime;
 						pitch = Mathf.Clamp(pitch, -80, 80);	
 						Debug.Log(pitch);
 						player.eulerAngles = new Vector3(0,yaw,0);

@@ -119,6 +119,7 @@ public class BuildingTests : Scene
 		Engine.Frame();
 		Engine.Click(block);
 		Assert.Equal(V(1, 1, 1), block.transform.localScale);
+		Assert.Equal("", errors.ToString());
 	}
 
 	[Fact]

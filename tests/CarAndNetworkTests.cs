@@ -72,9 +72,9 @@ public class CarAndNetworkTests : Scene
 		GameObject other = (GameObject)Object.Instantiate(prefab, V(0, 1, 10), Quaternion.identity);
 		other.GetComponent<NetworkView>().viewID = owner.GetComponent<NetworkView>().viewID;
 		Engine.Frame();
-		DragRight();
+		DragRight(id: 1);
 		Near(V(0.15f, 0.1f, 0), joystick.transform.position);
-		Finger(TouchPhase.Ended, 120, 60);
+		Finger(TouchPhase.Ended, 120, 60, id: 1);
 		Engine.Frame();
 		Near(V(0.1f, 0.1f, 0), joystick.transform.position);
 		Near(V(1.1f, 1, 0), owner.transform.position, 0.15f);

@@ -238,6 +238,18 @@ public class GunTests : Scene
 		Frames(5);
 		Assert.Equal(z, block.transform.position.z);
 		Assert.False(thruster.audio.isPlaying || particles.active);
+
+		GameObject second = Block(V(4, 0.5f, 0));
+		Button(6).BoolActive();
+		Button(1).BoolActive();
+		Engine.Frame();
+		tool.transform.rotation = Quaternion.Euler(0, 90, 0);
+		Button(1).BoolActive();
+		Engine.Frame();
+		Assert.Same(second.transform, block.transform.parent);
+		Button(0).TrustOn();
+		Frames(10);
+		Assert.InRange(second.transform.position.z, 1, 3);
 	}
 
 	[Fact]

@@ -158,7 +158,7 @@ public class MenuTests : Scene
 	public void SpriteGUIAlternatesTheSprites()
 	{
 		SpriteGUI button = new GameObject("Button").AddComponent<SpriteGUI>();
-		button.image = button.gameObject.AddComponent<Image>();
+		button.gameObject.AddComponent<Image>();
 		button.sprite1 = new Sprite();
 		button.sprite2 = new Sprite();
 		Engine.Frame();

@@ -6,8 +6,12 @@ using Xunit;
 // Every test starts from an empty scene, with the scripts' static flags cleared, and builds what a map would hold.
 public abstract class Scene
 {
+	// What the scripts throw, as the engine writes it to standard error.
+	protected readonly System.IO.StringWriter errors = new System.IO.StringWriter();
+
 	protected Scene()
 	{
+		System.Console.SetError(errors);
 		Engine.Clear();
 		BoolUniversal.fire = BoolUniversal.brosit = BoolUniversal.gravy = BoolUniversal.froze = BoolUniversal.delete = false;
 		BoolUniversal.screplenie = BoolUniversal.hide = BoolUniversal.duplicate = BoolUniversal.Truster = false;
@@ -99,13 +103,13 @@ public abstract class Scene
 	}
 
 	// A finger that begins on the joystick at viewport (0.1, 0.1), drags it right and holds it ten frames.
-	protected static void DragRight()
+	protected static void DragRight(int id = 0)
 	{
-		Finger(TouchPhase.Began, 80, 60);
+		Finger(TouchPhase.Began, 80, 60, id: id);
 		Engine.Frame();
-		Finger(TouchPhase.Moved, 120, 60);
+		Finger(TouchPhase.Moved, 120, 60, id: id);
 		Engine.Frame();
-		Finger(TouchPhase.Stationary, 120, 60);
+		Finger(TouchPhase.Stationary, 120, 60, id: id);
 		Frames(10);
 	}
 

@@ -43,15 +43,16 @@ public class TouchTests : Scene
 		Finger(TouchPhase.Moved, 96, 54);
 		Engine.Frame();
 		Near(V(0.1f, 0.1f, 0), joystick.transform.position);
-		Finger(TouchPhase.Began, 80, 60);
+		// Finger 0 has lifted, so finger 1 on the knob is the only touch.
+		Finger(TouchPhase.Began, 80, 60, id: 1);
 		Engine.Frame();
-		Finger(TouchPhase.Moved, 96, 54);
+		Finger(TouchPhase.Moved, 96, 54, id: 1);
 		Engine.Frame();
 		Near(V(0.12f, 0.09f, 0), joystick.transform.position, 0.001f);
-		Finger(TouchPhase.Moved, 400, 0);
+		Finger(TouchPhase.Moved, 400, 0, id: 1);
 		Engine.Frame();
 		Near(V(0.15f, 0.05f, 0), joystick.transform.position, 0.001f);
-		Finger(TouchPhase.Ended, 400, 0);
+		Finger(TouchPhase.Ended, 400, 0, id: 1);
 		Engine.Frame();
 		Near(V(0.1f, 0.1f, 0), joystick.transform.position);
 	}
@@ -134,6 +135,12 @@ public class TouchTests : Scene
 		Finger(TouchPhase.Moved, 400, 300, 500, -10000);
 		Engine.Frame();
 		Near(V(80, 10, 0), swipe.player.eulerAngles, 0.01f);
+		// A finger on the joystick and a finger swiping left in the area: the swipe turns the player.
+		Input.touches = new[] {
+			new Touch { phase = TouchPhase.Moved, position = new Vector2(80, 60), deltaPosition = new Vector2(500, 0) },
+			new Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(400, 300), deltaPosition = new Vector2(-250, 0) } };
+		Engine.Frame();
+		Near(V(80, 5, 0), swipe.player.eulerAngles, 0.01f);
 	}
 
 	[Fact]
@@ -147,9 +154,9 @@ public class TouchTests : Scene
 		Finger(TouchPhase.Moved, 100, 100, 500);
 		Frames(3);
 		Near(V(0, 0, 0), look.player.eulerAngles);
-		Finger(TouchPhase.Began, 400, 300);
+		Finger(TouchPhase.Began, 400, 300, id: 1);
 		Engine.Frame();
-		Finger(TouchPhase.Moved, 400, 300, 500, -10000);
+		Finger(TouchPhase.Moved, 400, 300, 500, -10000, id: 1);
 		Engine.Frame();
 		Near(V(0, 10, 0), look.player.eulerAngles, 0.01f);
 		Near(V(80, 10, 0), look.cammera.eulerAngles, 0.01f);
