@@ -60,7 +60,7 @@ public class LaserV2 : MonoBehaviour
 						//! Это нужно чтобы блок привязывался к определённому расстоянию и держался на этом расстоянии
 						if(!distanceBool)
 						{
-							distance=Vector3.Distance(transform.position, hit.transform.transform.position);
+							distance=Vector3.Distance(transform.position, hit.transform.position);
 							rotation = hit.transform.rotation;
 							distanceBool = true;
 						}
@@ -130,7 +130,7 @@ public class LaserV2 : MonoBehaviour
 			{
 				if(BoolUniversal.brosit)
 				{
-					(BoolUniversal.brosit) = false;
+					BoolUniversal.brosit = false;
 				}
 			}
 			if (!BoolUniversal.fire) 
@@ -138,7 +138,7 @@ public class LaserV2 : MonoBehaviour
 				if(BoolUniversal.froze)
 				{
 					
-					(BoolUniversal.froze) = false;
+					BoolUniversal.froze = false;
 				}
 			}
 		}

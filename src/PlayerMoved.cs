@@ -31,7 +31,7 @@ public class PlayerMoved : MonoBehaviour
 	public static int currTouch = 0;
 	
 	void Awake() {
-		cam = transform.GetComponentInChildren <Camera>().camera;
+		cam = transform.GetComponentInChildren <Camera>();
 		controller = GetComponentInChildren<CharacterController>();
 	}
 	

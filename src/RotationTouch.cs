@@ -47,7 +47,7 @@ public class RotationTouch : MonoBehaviour
 				if (touch.phase == TouchPhase.Moved) 
 				{
                     
-					if (test.guiTexture.HitTest (touch.position))
+					if (test.HitTest (touch.position))
 					{
 					
 						xpos += touch.deltaPosition.x * Time.deltaTime * speedRotation;

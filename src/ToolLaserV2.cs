@@ -115,7 +115,7 @@ public class ToolLaserV2 : MonoBehaviour
                                 
                          
 								
-                                gameobject1.transform.parent = gameobject2;
+                                gameobject1.parent = gameobject2;
 							
                                 Destroy(gameobject1.GetComponent<Rigidbody>());
                                 
@@ -195,7 +195,7 @@ public class ToolLaserV2 : MonoBehaviour
 							
 					  
 						
-							gametrust.transform.transform.parent = hit.transform;
+							gametrust.transform.parent = hit.transform;
                         
                         	
 

@@ -112,7 +112,6 @@ namespace UnityEngine
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 		public Animation animation => GetComponent<Animation>();
 		public NetworkView networkView => GetComponent<NetworkView>();
-		public Camera camera => GetComponent<Camera>();
 
 		public bool active
 		{
