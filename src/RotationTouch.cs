@@ -56,9 +56,7 @@ public class RotationTouch : MonoBehaviour
 						
 						ypos = Mathf.Clamp(ypos, -80, 80);
 							
-						var newRotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler (ypos, xpos, 0), Time.deltaTime * speedRotation);
-					
-						transform.rotation = newRotation;
+						transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler (ypos, xpos, 0), Time.deltaTime * speedRotation);
 					}
 				}
 				

@@ -181,9 +181,7 @@ public class ToolLaserV2 : MonoBehaviour
                         {
                             
                            
-                             GameObject gameSpawn = hit.transform.gameObject;  
-        
-                            Instantiate(gameSpawn, new Vector3( hit.rigidbody.position.x + -2, hit.rigidbody.position.y, hit.rigidbody.position.z), hit.transform.rotation);
+                            Instantiate(hit.transform.gameObject, new Vector3( hit.rigidbody.position.x - 2, hit.rigidbody.position.y, hit.rigidbody.position.z), hit.transform.rotation);
                         
                         }
 						
@@ -191,7 +189,7 @@ public class ToolLaserV2 : MonoBehaviour
 						{
 						
 						
-							gametrust =  Instantiate(truster, new Vector3(hit.point.x, hit.point.y, hit.point.z), transform.rotation) as GameObject;
+							gametrust =  Instantiate(truster, hit.point, transform.rotation) as GameObject;
 							
 					  
 						

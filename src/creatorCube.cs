@@ -45,7 +45,7 @@ public class creatorCube : MonoBehaviour
 			{
 				
 				
-				Rigidbody block = Instantiate(BlockPrefab1, blockPosition.position, blockPosition.rotation) as Rigidbody;
+				Instantiate(BlockPrefab1, blockPosition.position, blockPosition.rotation);
 				
 			}
 			
@@ -53,7 +53,7 @@ public class creatorCube : MonoBehaviour
 			if (GUI.Button (new Rect (10, 150, 50, 30), "Cube2")) 
 			{
 				
-				Rigidbody block = Instantiate(BlockPrefab2, blockPosition.position, blockPosition.rotation) as Rigidbody;
+				Instantiate(BlockPrefab2, blockPosition.position, blockPosition.rotation);
 				
 				
 			}
