@@ -14,7 +14,7 @@ public class RotationTouch : MonoBehaviour
 
 	public float speedRotation;
 
-	Vector3 testt;
+	Vector3 worldDirection;
 
 	bool move,  
 		 moveBack, 
@@ -66,21 +66,21 @@ public class RotationTouch : MonoBehaviour
 		if (move) 
 		{		
 			
-			moveDerectory = new Vector3 (0,0,1);
+			moveDerectory = Vector3.forward;
 			
 		}
 		
 		if (moveBack) 
 		{
 			
-			moveDerectory = new Vector3 (0,0,-1);
+			moveDerectory = Vector3.back;
 		
 		}
 		
 		if (moveRight) 
 		{
 			
-			moveDerectory = new Vector3 (1,0,0);
+			moveDerectory = Vector3.right;
 		
 		}
 		
@@ -88,7 +88,7 @@ public class RotationTouch : MonoBehaviour
 		if (moveLeft) 
 		{
 			
-			moveDerectory =  new Vector3 (-1,0,0);
+			moveDerectory =  Vector3.left;
 			
 		}
 		
@@ -102,19 +102,19 @@ public class RotationTouch : MonoBehaviour
 		
 	
 		
-		testt = transform.TransformDirection(TestJoystick.Torotation + moveDerectory);
+		worldDirection = transform.TransformDirection(TestJoystick.Torotation + moveDerectory);
 		
 		
 		if (gravity == false) 
 		{
 			
-			moveDerectory = new Vector3 (testt.x, 0, testt.z);
+			moveDerectory = new Vector3 (worldDirection.x, 0, worldDirection.z);
 			
 		
 		} else 
 		{
 			
-			moveDerectory = new Vector3 (testt.x, testt.y, testt.z);
+			moveDerectory = worldDirection;
 			
 		}
 		
