@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 3, jobs 10 to 16: building and editing the world.
+// Building and editing the world.
 public class BuildingTests : Scene
 {
 	static Rigidbody Prefab(string tag)

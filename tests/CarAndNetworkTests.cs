@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 6, jobs 33 to 35: the car and multiplayer.
+// The car and multiplayer.
 public class CarAndNetworkTests : Scene
 {
 	[Fact]

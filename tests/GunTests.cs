@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 4, jobs 17 to 26: guns, tools and physics.
+// Guns, tools and physics.
 public class GunTests : Scene
 {
 	static LaserV2 GravityGun(out LineRenderer line)

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 2, jobs 1 to 9: menus and buttons.
+// Menus and buttons.
 public class MenuTests : Scene
 {
 	GameObject menu;

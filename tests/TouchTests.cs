@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 5, jobs 27 to 32: moving and looking by touch. The screen is 800 x 600, so a finger at
+// Moving and looking by touch. The screen is 800 x 600, so a finger at
 // (80, 60) is on a texture at viewport (0.1, 0.1).
 public class TouchTests : Scene
 {
