@@ -13,9 +13,9 @@ public class TrusterTest : MonoBehaviour
 	
 	public float speed;
 	
-	bool on;
+	bool hasParticles;
 	
-	bool on2;
+	bool firstFrame;
 
 	// Use this for initialization
 	void Start () 
@@ -26,7 +26,7 @@ public class TrusterTest : MonoBehaviour
 	rigid = gameObject.GetComponentInParent <Rigidbody>();
 		
 	
-	on2 = true;
+	firstFrame = true;
 	
 	}
 	
@@ -37,12 +37,12 @@ public class TrusterTest : MonoBehaviour
 		if(papricle != null)
 		{
 		
-			on = true;
+			hasParticles = true;
 		} 
 		else 
 		{
 			
-			on = false;
+			hasParticles = false;
 			
 		}
 		
@@ -53,19 +53,19 @@ public class TrusterTest : MonoBehaviour
 			
 			_forwardTimeout += Time.deltaTime;
 			
-			if (on2 == true) 
+			if (firstFrame == true) 
 			{
 			
 				_forwardTimeout = ForwardTimeout;
                 
-                     on2 = false;
+                     firstFrame = false;
                 
                 
             }         
         
                 
         
-            if (on == true) 
+            if (hasParticles == true) 
             {
             
                papricle.active = true;
@@ -96,9 +96,9 @@ public class TrusterTest : MonoBehaviour
 		
 			audio.Stop ();
 			
-			on2 = true;
+			firstFrame = true;
 			
-			if (on == true) 
+			if (hasParticles == true) 
             {
             
 				papricle.active = false;
